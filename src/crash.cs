@@ -118,10 +118,12 @@ public class crash : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Every collision costs a life; the crash state does not block repeated calls.
+	/// A collision costs a life, unless a crash is already dissolving or showing its screen.
 	/// </summary>
 	private void OnCollisionEnter(Collision collision){
-		playCrashAnim ();
+		if(!dissolveHeli && !crashScreenOpen){
+			playCrashAnim ();
+		}
 	}
 
 	private void playCrashAnim(){

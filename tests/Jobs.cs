@@ -163,7 +163,9 @@ public class Jobs : IDisposable {
 		for(int lives = 2; lives >= 0; lives--){
 			run("hit Character barrierPair(Clone)");
 			Assert.Equal("crashTex", heli.material.mainTexture.name);
+			run("hit Character barrierPair(Clone)");
 			run("wait 1");
+			run("hit Character barrierPair(Clone)");
 			Assert.False(heli.enabled);
 			Assert.True(shows("Life Lost!"));
 			Assert.Equal(lives, GUI.drawn.Count(d => d.image != null && d.image.name == "lifeTex"));
