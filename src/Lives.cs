@@ -39,7 +39,7 @@ public class Lives : MonoBehaviour {
 		int tmpWidth = Screen.width / 20;
 		// The label width grows with the icon count, so "Lives:" takes two icon widths ahead of
 		// the icons.
-		GUI.Label (new Rect (0, Screen.height - tmpHeight, tmpWidth * 2 + (livesLeft * tmpWidth), tmpHeight), "Lives:", (GUIStyle)"lifeTitle");
+		GUI.Label (new Rect (0, Screen.height - tmpHeight, tmpWidth * 2 + (livesLeft * tmpWidth), tmpHeight), "Lives:", "lifeTitle");
 		for(int i = 0; i < livesLeft; i++){
 			GUI.Label (new Rect ((i + 1) * tmpWidth + tmpWidth, Screen.height - tmpHeight, tmpWidth, tmpHeight), lifeTex);
 		}

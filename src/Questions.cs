@@ -274,27 +274,27 @@ public class Questions : MonoBehaviour {
 		
 		if(questionsComplete){
 			msg = "Congratulations!";
-			GUI.Label(new Rect(0,0,actualWidth,Screen.height), msg, (GUIStyle)"title");
+			GUI.Label(new Rect(0,0,actualWidth,Screen.height), msg, "title");
 			
 			string winMsg = "Visit NGW (the best kept secret in gaskets) to qualify for the grand prize!";
-			GUI.Label(new Rect(0,(buttonHeight + separationHeight) * 1,actualWidth,Screen.height), winMsg, (GUIStyle)"description");
+			GUI.Label(new Rect(0,(buttonHeight + separationHeight) * 1,actualWidth,Screen.height), winMsg, "description");
 
 			
 			// Both buttons save qsAnswered=1, so later runs start at the finish distance and never
 			// open the quiz again.
-			if(GUI.Button(new Rect(Screen.width / 4, Screen.height / 3 * 2,actualWidth/2,buttonHeight), "Continue Playing", (GUIStyle)"nextQuestion")){
+			if(GUI.Button(new Rect(Screen.width / 4, Screen.height / 3 * 2,actualWidth/2,buttonHeight), "Continue Playing", "nextQuestion")){
 				PlayerPrefs.SetInt("qsAnswered", 1);
 				dontDestroy inst = GameObject.FindGameObjectWithTag("dontDestroy").GetComponent<dontDestroy>();
 				inst.activate();
 			}
-			if(GUI.Button(new Rect(Screen.width / 4, Screen.height / 3 * 2 + buttonHeight + separationHeight, actualWidth/2, buttonHeight), "Exit to main menu", (GUIStyle)"nextQuestion")){
+			if(GUI.Button(new Rect(Screen.width / 4, Screen.height / 3 * 2 + buttonHeight + separationHeight, actualWidth/2, buttonHeight), "Exit to main menu", "nextQuestion")){
 				PlayerPrefs.SetInt("qsAnswered", 1);
 				Application.LoadLevel("mainMenu");
 			}
 
 			background.normal.background = bannerImage;
 			GUI.Label(new Rect(0,Screen.height - buttonHeight, Screen.width, buttonHeight), string.Empty, background);
-			GUI.Label (new Rect (0,Screen.height - buttonHeight,actualWidth,buttonHeight-5), "Northwind Gasket Works - Rivertown, USA", (GUIStyle)"banner");
+			GUI.Label (new Rect (0,Screen.height - buttonHeight,actualWidth,buttonHeight-5), "Northwind Gasket Works - Rivertown, USA", "banner");
 
 		}else if(confAnswer){
 			
@@ -308,19 +308,19 @@ public class Questions : MonoBehaviour {
 				buttonTxt = "Try again";
 			}
 			
-			GUI.Label(new Rect(0,(buttonHeight + separationHeight) * 0,actualWidth,Screen.height), msg, (GUIStyle)"title");
+			GUI.Label(new Rect(0,(buttonHeight + separationHeight) * 0,actualWidth,Screen.height), msg, "title");
 				
-			if(GUI.Button(new Rect(Screen.width / 4, Screen.height / 3 * 2,Screen.width/2,buttonHeight), buttonTxt, (GUIStyle)"nextQuestion")){
+			if(GUI.Button(new Rect(Screen.width / 4, Screen.height / 3 * 2,Screen.width/2,buttonHeight), buttonTxt, "nextQuestion")){
 				nextQuestion(correctAnswer);
 				
 			}
 		}else{
 			
 			msg = "Questions";
-			GUI.Label(new Rect(0,(buttonHeight + separationHeight) * 0,actualWidth,buttonHeight), msg, (GUIStyle)"title");
+			GUI.Label(new Rect(0,(buttonHeight + separationHeight) * 0,actualWidth,buttonHeight), msg, "title");
 			
 			string desc = "Correctly answer 3 questions.\nVisit the Northwind NGW display to qualify for the grand prize.";
-			GUI.Label(new Rect(0,(buttonHeight + separationHeight) * 1,actualWidth,buttonHeight), desc, (GUIStyle)"description");
+			GUI.Label(new Rect(0,(buttonHeight + separationHeight) * 1,actualWidth,buttonHeight), desc, "description");
 
 			//Show question here
 			string curQuestion;
@@ -328,8 +328,8 @@ public class Questions : MonoBehaviour {
 			// the out-of-range questionNumber is never read here.
 			curQuestion = questions.getQuestion(questionNumber, questionRotation);
 			
-			GUI.Label(new Rect(0,(buttonHeight + separationHeight) * 2,actualWidth,buttonHeight), "Question " + questionNumber, (GUIStyle)"questionTitle");
-			GUI.Label(new Rect(0,(buttonHeight + separationHeight) * 3,actualWidth,buttonHeight), curQuestion, (GUIStyle)"question");
+			GUI.Label(new Rect(0,(buttonHeight + separationHeight) * 2,actualWidth,buttonHeight), "Question " + questionNumber, "questionTitle");
+			GUI.Label(new Rect(0,(buttonHeight + separationHeight) * 3,actualWidth,buttonHeight), curQuestion, "question");
 			
 			int dynamicHeight = 4;
 			Debug.Log("Question Length" + curQuestion.Length);
@@ -341,7 +341,7 @@ public class Questions : MonoBehaviour {
 
 			int i;
 			for(i=0;i < questions.getNumAnswers(questionNumber, questionRotation);i++){
-				if(GUI.Button(new Rect(0,(buttonHeight + separationHeight) * (i + dynamicHeight),actualWidth/3,buttonHeight), getKey(i) + questions.getAnswer(questionNumber, questionRotation,i), (GUIStyle)"answer")){
+				if(GUI.Button(new Rect(0,(buttonHeight + separationHeight) * (i + dynamicHeight),actualWidth/3,buttonHeight), getKey(i) + questions.getAnswer(questionNumber, questionRotation,i), "answer")){
 					answerClicked(i, questions.getAnswerKey(questionNumber, questionRotation));
 				}
 			}
@@ -350,8 +350,8 @@ public class Questions : MonoBehaviour {
 			
 			background.normal.background = bannerImage;
 			GUI.Label(new Rect(0,Screen.height - buttonHeight, Screen.width, buttonHeight), string.Empty, background);
-			GUI.Label (new Rect (0,Screen.height - buttonHeight,actualWidth,buttonHeight-5), "Northwind Gasket Works", (GUIStyle)"banner");
-			GUI.Label (new Rect (Screen.width/2,Screen.height - buttonHeight,Screen.width - Screen.width/2,buttonHeight-5), "northwind-gaskets.example/ngw", (GUIStyle)"bannerRight");
+			GUI.Label (new Rect (0,Screen.height - buttonHeight,actualWidth,buttonHeight-5), "Northwind Gasket Works", "banner");
+			GUI.Label (new Rect (Screen.width/2,Screen.height - buttonHeight,Screen.width - Screen.width/2,buttonHeight-5), "northwind-gaskets.example/ngw", "bannerRight");
 		}
 	}
 	

@@ -60,10 +60,10 @@ public class distance : MonoBehaviour {
 			
 			GUI.skin.customStyles[0].fontSize = Mathf.Min (Screen.width / 30, Screen.height/15);
 			GUI.skin.customStyles[1].fontSize = Mathf.Min (Screen.width / 30, Screen.height/15);
-			GUI.Label(new Rect(Screen.width / 4,Screen.height / 4,Screen.width / 2,Screen.height / 2 - Screen.height/6),"Congratulations!\nYou have reached the finish line.\nIt's time to answer some questions.", (GUIStyle)"winLabel");
+			GUI.Label(new Rect(Screen.width / 4,Screen.height / 4,Screen.width / 2,Screen.height / 2 - Screen.height/6),"Congratulations!\nYou have reached the finish line.\nIt's time to answer some questions.", "winLabel");
 			// The win screen sets timeScale to 0, but IMGUI buttons still respond, so this button
 			// can leave the scene.
-			if(GUI.Button(new Rect(Screen.width / 4,Screen.height / 4 + Screen.height / 2 - Screen.height/6,Screen.width / 2, Screen.height / 6), "Continue", (GUIStyle)"winButton")){
+			if(GUI.Button(new Rect(Screen.width / 4,Screen.height / 4 + Screen.height / 2 - Screen.height/6,Screen.width / 2, Screen.height / 6), "Continue", "winButton")){
 				Application.LoadLevel("questions");
 			}
 		}

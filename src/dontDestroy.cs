@@ -35,9 +35,9 @@ public class dontDestroy : MonoBehaviour {
 			GUI.skin.customStyles[0].fontSize = Mathf.Min (Screen.width / 20, Screen.height/10);	
 			GUI.skin.customStyles[1].fontSize = Mathf.Min (Screen.width / 30, Screen.height/15);	
 			GUI.skin.customStyles[2].fontSize = Mathf.Min (Screen.width / 30, Screen.height/15);
-			GUI.Label(new Rect(0,0,Screen.width, Screen.height / 2), "Instructions:", (GUIStyle)"title");
-			GUI.Label(new Rect(0,Screen.height / 2,Screen.width, Screen.height / 2), "-Tap the screen to move the helicopter up.\n-Don't hit any of the barriers.\n-Reach 250 miles and then answer the questions.", (GUIStyle)"description");
-			if(GUI.Button(new Rect(Screen.width / 4,Screen.height - Screen.height/10, Screen.width / 2, Screen.height/10), "Play Game", (GUIStyle)"banner")){
+			GUI.Label(new Rect(0,0,Screen.width, Screen.height / 2), "Instructions:", "title");
+			GUI.Label(new Rect(0,Screen.height / 2,Screen.width, Screen.height / 2), "-Tap the screen to move the helicopter up.\n-Don't hit any of the barriers.\n-Reach 250 miles and then answer the questions.", "description");
+			if(GUI.Button(new Rect(Screen.width / 4,Screen.height - Screen.height/10, Screen.width / 2, Screen.height/10), "Play Game", "banner")){
 				restartScene ();
 			}
 		}
