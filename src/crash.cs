@@ -42,12 +42,11 @@ public class crash : MonoBehaviour {
 			GUIStyle background = new GUIStyle();
 			background.normal.background = BGImage;
 			GUI.Label(new Rect(0, 0, Screen.width, Screen.height), string.Empty, background);
-			// Named h and w but holding width and height, so the label covers the full screen and
-			// centerX and centerY return 0.
-			int h = Screen.width;
-			int w = Screen.height;
+			// The label covers the full screen, so centerX and centerY return 0.
+			int w = Screen.width;
+			int h = Screen.height;
 			if(gameOver){
-				GUI.Label (new Rect(centerX (h),centerY (w),h,w),"Game Over!\nTouch Screen to Restart");
+				GUI.Label (new Rect(centerX (w),centerY (h),w,h),"Game Over!\nTouch Screen to Restart");
 				if(Input.GetMouseButtonDown(0)){
 					resetGame();
 					crashScreenOpen = false;
@@ -55,7 +54,7 @@ public class crash : MonoBehaviour {
 					reinitializeCharacter();
 				}
 			}else{
-				GUI.Label (new Rect(centerX (h),centerY (w),h,w),"Life Lost!\nTouch Screen to Restart");
+				GUI.Label (new Rect(centerX (w),centerY (h),w,h),"Life Lost!\nTouch Screen to Restart");
 				if(Input.GetMouseButtonDown(0)){
 					lifeLost ();
 					crashScreenOpen = false;
