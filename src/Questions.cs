@@ -52,8 +52,8 @@ public class Questions : MonoBehaviour {
 		public void setQuestion(string theQuestion){
 			questionStr = theQuestion;
 		}
-		public void setAnswer(int index, string theQuestion){
-			answers[index] = theQuestion;
+		public void setAnswer(int index, string theAnswer){
+			answers[index] = theAnswer;
 		}
 		public void setCorrectAnswer(int index){
 			correctAnswerKey = index;
@@ -381,9 +381,7 @@ public class Questions : MonoBehaviour {
 	private int getQRotation(int max){
 		// The integer Range excludes max, so the result is a valid index; with max 0, after the
 		// last set, it returns 0.
-		int temp = UnityEngine.Random.Range(0, max);
-
-		return temp;
+		return UnityEngine.Random.Range(0, max);
 	}
 	
 	/// <summary>
