@@ -24,7 +24,7 @@ public class distance : MonoBehaviour {
 		// starts at 250 and the quiz is skipped.
 		if(PlayerPrefs.GetInt("qsAnswered") == 1 || PlayerPrefs.GetFloat ("highScore") >= winDistance){
 			PlayerPrefs.SetInt("qsAnswered", 1);
-			flightDistance = 250;
+			flightDistance = winDistance;
 		}else{
 			flightDistance = 0.0f;
 		}
@@ -91,7 +91,7 @@ public class distance : MonoBehaviour {
 		
 			flightDistance = 0.0f;
 		}else{
-			flightDistance = 250;
+			flightDistance = winDistance;
 		}
 	}
 	
