@@ -81,7 +81,7 @@ public class distance : MonoBehaviour {
 		}
 	}
 	
-	public void setInterval(float newSpeed){
+	public void setDisInc(float newSpeed){
 		disInc = newSpeed;
 	}
 	

@@ -70,7 +70,7 @@ public class randomBarriors : MonoBehaviour {
 	        // Adds 0.02 to the speed once a second, e.g. 0.25 becomes 0.45 after ten seconds.
 	        if(Time.time-lastSpeedUpdate>speedInterval){
 				barrierSpeed  += speedIncrease;
-				Camera.main.GetComponent<distance>().setInterval(barrierSpeed+3);//Update distance increament to match speed.
+				Camera.main.GetComponent<distance>().setDisInc(barrierSpeed+3);//Update distance increament to match speed.
 				lastSpeedUpdate = Time.time;
 			}
         }
